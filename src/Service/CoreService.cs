@@ -1,0 +1,23 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace NorbeRo.Service
+{
+    /// <summary>
+    /// Static holder for the shared service instances and an IsAlive flag. StaticPropertyChanged
+    /// lets WPF bindings observe static properties. The service fields are typed as object.
+    /// </summary>
+    public static class CoreService
+    {
+        public static bool IsAlive { get; set; } = false;
+
+        private static bool _isAlive;
+
+        public static event PropertyChangedEventHandler StaticPropertyChanged;
+
+        private static object _proxyService;
+        private static object _sshService;
+        private static object _v2RayService;
+        private static object _vpnService;
+    }
+}

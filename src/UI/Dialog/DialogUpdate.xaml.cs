@@ -1,0 +1,11 @@
+using MaterialDesignThemes.Wpf;
+using NorbeRo.Contract;
+using NorbeRo.Model;
+using NorbeRo.Utils;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorbeRo.UI.Dialog {
+    public partial class UpdateDialog : UserControl {
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Dialog with source and result text boxes, holding a host string field.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using NorbeRo.Manager;
+using NorbeRo.Utils;
+
+namespace NorbeRo.UI.Dialog {
+    public partial class HostToIpDialog : Grid {
+        private string _hostFinal;
+    }
+}

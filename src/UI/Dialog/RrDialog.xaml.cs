@@ -1,0 +1,10 @@
+using System.Windows;
+using System.Windows.Controls;
+using NorbeRo.UI.Adapter;
+using NorbeRo.UI.Model;
+using NorbeRo.Utils;
+
+namespace NorbeRo.UI.Dialog {
+    public partial class RrDialog : ScrollViewer {
+    }
+}

@@ -1,0 +1,9 @@
+using MaterialDesignThemes.Wpf;
+using NorbeRo.Model;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorbeRo.UI.Dialog {
+    public partial class SshDialog : StackPanel {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Win32;
+using NorbeRo.Model;
+using NorbeRo.UI.Method;
+using NorbeRo.Utils;
+
+namespace NorbeRo.UI.Menu {
+    public partial class HostCheckerExtraMenu : MenuItem {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+using System.Windows.Controls;
+using NorbeRo.Method;
+using NorbeRo.Model;
+using NorbeRo.UI.Adapter;
+using NorbeRo.UI.Tab;
+using NorbeRo.UI.Window;
+
+namespace NorbeRo.UI.Menu {
+    public partial class V2RayAddMenu : MenuItem {
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * Settings tab with a group panel and a list box, keeping a DefaultPreferences reference.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using MaterialDesignThemes.Wpf;
+using NorbeRo.UI.Model;
+using NorbeRo.Utils;
+
+namespace NorbeRo.UI.Tab {
+    public partial class SettingsTab : UserControl {
+        private DefaultPreferences _defaultPrefs;
+    }
+}
