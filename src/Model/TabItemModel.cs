@@ -12,6 +12,14 @@ using NorbeRo.UI.Adapter;
 
 namespace NorbeRo.Model {
     public class TabItemModel : ViewModelBase {
+        public TabItemModel(string title, PackIconKind headerIcon, Type contentType, bool keepContent = true) {
+            _title = title;
+            _headerIcon = headerIcon;
+            ContentType = contentType;
+            KeepContent = keepContent;
+            MenuItems = new ObservableCollection<MenuItem>();
+        }
+
         public ObservableCollection<MenuItem> MenuItems {
             get => _menuItems;
             set => SetProperty(ref _menuItems, value);

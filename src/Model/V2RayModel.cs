@@ -224,5 +224,10 @@ namespace NorbeRo.Model {
         public string PingResult { get; set; }
         [NotMapped]
         public string Json { get; set; }
+    
+        [NotMapped]
+        public string ProfileName => Remark;
+
+        public object Clone() => MemberwiseClone();
     }
 }

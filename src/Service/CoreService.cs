@@ -19,5 +19,15 @@ namespace NorbeRo.Service
         private static object _sshService;
         private static object _v2RayService;
         private static object _vpnService;
+
+        public static V2RayService V2RayService {
+            get => (V2RayService) _v2RayService;
+            set => _v2RayService = value;
+        }
+
+        public static SshService SshService {
+            get => (SshService) _sshService;
+            set => _sshService = value;
+        }
     }
 }

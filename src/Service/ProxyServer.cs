@@ -71,6 +71,11 @@ namespace NorbeRo.Service
             public int Port;
             public string Url;
             public string Header;
+
+            public void Dispose()
+            {
+                Header = null;
+            }
         }
 
 
@@ -112,5 +117,12 @@ namespace NorbeRo.Service
         }
 
         private IPEndPoint _proxyEndPoint;
+
+        public void Dispose()
+        {
+            _serverSocket?.Stop();
+            _proxyHandlers?.Clear();
+            Alive = false;
+        }
     }
 }

@@ -86,5 +86,16 @@ namespace NorbeRo.Service
         private SshData _sshData;
 
         private object _profile;
+
+        public void Dispose()
+        {
+            _cancelRc?.Cancel();
+            _cancelRc?.Dispose();
+            _process?.Dispose();
+            _dnsttProcess?.Dispose();
+            _proxyServer?.Dispose();
+            _vpnService?.Dispose();
+            Alive = false;
+        }
     }
 }

@@ -4,6 +4,7 @@
  * resolver do the work. ConnectionType names which kind of tunnel feeds the adapter.
  */
 using System;
+using System.Diagnostics;
 using System.Net;
 using System.Net.NetworkInformation;
 using NorbeRo.UI.Tab;
@@ -64,5 +65,13 @@ namespace NorbeRo.Service
 
 
         public System.Collections.ObjectModel.Collection<IPEndPoint> DnsAddresses => _dnsAddresses;
+
+        public void Dispose()
+        {
+            _stopwatch?.Stop();
+            _tun2SocksProcess?.Dispose();
+            _dnsProcess?.Dispose();
+            Alive = false;
+        }
     }
 }

@@ -7,7 +7,6 @@ using System;
 using System.Net.Http;
 using System.Threading;
 using System.Windows.Media.Imaging;
-using NorbeRo.Extension;
 using Newtonsoft.Json;
 
 namespace NorbeRo.Utils
@@ -21,6 +20,12 @@ namespace NorbeRo.Utils
         private bool _interrupted;
         private IFetchListener _fetchListener;
         public IFetchListener FetchListener { get; set; }
+
+        public void Dispose()
+        {
+            _interrupted = true;
+            _httpClient?.Dispose();
+        }
 
         public class IpInfoModel
         {

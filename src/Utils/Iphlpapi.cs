@@ -39,7 +39,7 @@ namespace NorbeRo.Utils
             [FieldOffset(0)] public SOCKADDR_IN6 Ipv6;
             [FieldOffset(0)] public ADDRESS_FAMILY si_family;
 
-            public int Size { get; }
+            public int Size => Marshal.SizeOf(typeof(SOCKADDR_INET));
         }
 
         // https://docs.microsoft.com/uwp/win32-and-com/win32-apis

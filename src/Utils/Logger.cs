@@ -2,7 +2,6 @@
  * Static logging front end: one shared Printer holds the log path, an append flag, the last known
  * size and a lock object, and raises the status and clear callbacks.
  */
-using NorbeRo.Extension;
 
 namespace NorbeRo.Utils
 {

@@ -7,7 +7,6 @@
 using System;
 using System.Collections.ObjectModel;
 using Microsoft.AppCenter.Crashes;
-using NorbeRo.Extension;
 using NorbeRo.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using NorbeRo.Components;
 using NorbeRo.Model;
 using NorbeRo.Widget;
 

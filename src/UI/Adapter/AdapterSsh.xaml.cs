@@ -13,14 +13,13 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using MaterialDesignThemes.Wpf;
 using Microsoft.EntityFrameworkCore;
-using NorbeRo.Components;
 using NorbeRo.Model;
 using NorbeRo.Properties;
 using NorbeRo.Service;
 using NorbeRo.UI.Dialog;
 using NorbeRo.UI.Tab;
 using NorbeRo.UI.Window;
-using CommonAdapter;
+using static NorbeRo.UI.Adapter.CommonAdapter;
 using NorbeRo.Utils;
 using NorbeRo.Widget;
 using ToastNotifications.Messages;
@@ -69,5 +68,77 @@ namespace NorbeRo.UI.Adapter
         public event OnItemOptionsClickListener<bool> OnItemOptionClick;
         
         private int _selectedId = -1;
+
+        public AdapterSsh()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>Shows the SshModel rows of the database in their saved order.</summary>
+        public void LoadFromDatabase()
+        {
+            _dao = Defaults.DbContext.SshModels;
+            _items = new ObservableCollection<SshModel>(System.Linq.Enumerable.ToList(System.Linq.Queryable.OrderBy(_dao, p => p.Pos)));
+            foreach (var item in _items) item.IsSelected = item.Id == Index;
+            ItemsSource = _items;
+            SetValue(ItemSelectCountProperty, System.Linq.Enumerable.Count(_items, p => p.IsSelected));
+        }
+
+        private void Item_Checked(object sender, RoutedEventArgs e)
+        {
+            var profile = (SshModel) ((FrameworkElement) sender).DataContext;
+            _selectedId = profile.Id;
+            _lastSelectedIndex = _items.IndexOf(profile);
+            Index = profile.Id;
+            OnItemSelectedChange?.Invoke(true);
+        }
+
+        private void Options_Click(object sender, RoutedEventArgs e) =>
+            OnItemOptionClick?.Invoke(null, ((FrameworkElement) sender).DataContext);
+
+        public void Add(SshModel profile)
+        {
+            profile.Pos = GetNextOrder();
+            _dao.Add(profile);
+            Defaults.DbContext.SaveChanges();
+            _items.Add(profile);
+        }
+
+        public void Delete(SshModel profile)
+        {
+            _dao.Remove(profile);
+            Defaults.DbContext.SaveChanges();
+            _items.Remove(profile);
+        }
+
+        public void Clear() => _items.Clear();
+
+        public void Update(SshModel profile)
+        {
+            _dao.Update(profile);
+            Defaults.DbContext.SaveChanges();
+        }
+
+        public void SaveItemIndex()
+        {
+            for (var i = 0; i < _items.Count; i++) _items[i].Pos = i;
+            Defaults.DbContext.SaveChanges();
+        }
+
+        public void SetItemIndex(int i) => Index = _items[i].Id;
+
+        public SshModel GetSelectedItem() => System.Linq.Enumerable.FirstOrDefault(_items, p => p.Id == Index);
+
+        public int GetNextOrder() => _items.Count == 0 ? 0 : System.Linq.Enumerable.Max(_items, p => p.Pos) + 1;
+
+        public void OnSelectedChanged(int actionState)
+        {
+        }
+
+        public void OnFinishDrop(int source, int target)
+        {
+            _items.Move(source, target);
+            SaveItemIndex();
+        }
     }
 }

@@ -9,8 +9,8 @@ using System.Windows.Controls;
 namespace NorbeRo.UI.Adapter {
     public class CommonAdapter {
         public delegate void OnItemClickHandler(int newPos, int oldPos);
-        public delegate void OnItemOptionsClickListener<in T>(T obj);
-        public delegate void OnItemSelectedChangeHandler(int selectedCount);
+        public delegate void OnItemOptionsClickListener<in T>(object items, object profile);
+        public delegate void OnItemSelectedChangeHandler(bool isChecked);
 
         public interface IAdapterProfileList<T> {
             void Add(T profile);

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using NorbeRo.Method;
 using NorbeRo.Utils;
 using MaterialDesignThemes.Wpf;
 

@@ -39,5 +39,34 @@ namespace NorbeRo.UI.Dialog
         private bool _closeOnClickAway;
 
         private readonly object _identifier;
+
+        public event ClickHandler OnClick;
+
+        public DialogMaterial()
+        {
+            InitializeComponent();
+            _identifier = new object();
+            neutral_btn.Visibility = Visibility.Collapsed;
+            positive_btn.Content = "OK";
+            negative_btn.Content = "Cancel";
+            neutral_btn.Click += (s, e) => Close(BTN_NEUTRAL);
+            negative_btn.Click += (s, e) => Close(BTN_NEGATIVE);
+            positive_btn.Click += (s, e) => Close(BTN_POSITIVE);
+        }
+
+        private void Close(int which)
+        {
+            OnClick?.Invoke(this, which);
+            DialogHost.Close(_identifier, which);
+        }
+
+        public void ShowDialog()
+        {
+            var text = new StackPanel();
+            text.Children.Add(new TextBlock {Text = Title, FontWeight = FontWeights.Bold});
+            text.Children.Add(new TextBlock {Text = Message, TextWrapping = TextWrapping.Wrap});
+            view_content.Content = View ?? text;
+            DialogHost.Show(this, _identifier, DialogOpenedEvent, DialogClosingEvent);
+        }
     }
 }

@@ -1,5 +1,4 @@
 using MaterialDesignThemes.Wpf;
-using NorbeRo.Contract;
 using NorbeRo.Model;
 using NorbeRo.Utils;
 using System.Windows;

@@ -3,7 +3,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using NorbeRo.Manager;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Dialog {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Win32;
-using NorbeRo.Manager;
 using NorbeRo.Model;
 using NorbeRo.Utils;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using NorbeRo.UI.Adapter;
-using NorbeRo.UI.Model;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Dialog {

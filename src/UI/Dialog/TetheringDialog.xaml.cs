@@ -47,5 +47,9 @@ namespace NorbeRo.UI.Dialog
         /// outlives a closed dialog.
         /// </summary>
         private static ProxyTethering _proxyTethering;
+
+        private void Init()
+        {
+        }
     }
 }

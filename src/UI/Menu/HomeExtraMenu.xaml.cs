@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using MaterialDesignThemes.Wpf;
 using Microsoft.EntityFrameworkCore;
-using NorbeRo.Manager;
-using NorbeRo.Method;
 using NorbeRo.Model;
 using NorbeRo.UI.Dialog;
 using NorbeRo.UI.Tab;

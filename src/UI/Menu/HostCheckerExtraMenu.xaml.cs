@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32;
 using NorbeRo.Model;
-using NorbeRo.UI.Method;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Menu {

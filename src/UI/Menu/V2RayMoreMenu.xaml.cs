@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32;
 using NorbeRo.Model;
 using NorbeRo.UI.Adapter;
-using NorbeRo.UI.Method;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Menu {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using NorbeRo.Method;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Tab {

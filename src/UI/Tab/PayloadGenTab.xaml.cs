@@ -6,10 +6,8 @@
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
-using NorbeRo.Method;
 using NorbeRo.Model;
 using NorbeRo.UI.Adapter;
-using NorbeRo.UI.Util;
 using NorbeRo.Utils;
 using NorbeRo.Widget;
 

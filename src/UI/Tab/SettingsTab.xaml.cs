@@ -4,7 +4,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using MaterialDesignThemes.Wpf;
-using NorbeRo.UI.Model;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Tab {

@@ -102,6 +102,8 @@ namespace NorbeRo.UI.Tab
             // Direct cast: a DataContext that is not a TabItemModel throws InvalidCastException,
             // while a null DataContext stores null.
             _tabItem = (TabItemModel) DataContext;
+            _tabItem.MenuItems = new System.Collections.ObjectModel.ObservableCollection<MenuItem>(optionV2Ray(null));
+            load_profile();
         }
 
 

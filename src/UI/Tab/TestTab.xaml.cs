@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using Microsoft.EntityFrameworkCore;
 using NorbeRo.UI.Adapter;
-using NorbeRo.UI.Model;
 using NorbeRo.Utils;
 
 namespace NorbeRo.UI.Tab {

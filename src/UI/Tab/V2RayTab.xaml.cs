@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Controls;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Win32;
-using NorbeRo.Components;
 using NorbeRo.Model;
 using NorbeRo.Properties;
 using NorbeRo.Service;
@@ -103,6 +102,15 @@ namespace NorbeRo.UI.Tab
                 contextMenu.PlacementTarget = empty_profile;
                 contextMenu.IsOpen = true;
             };
+        }
+
+        /// <summary>
+        /// Hands the tab's options menu to its TabItemModel and shows the saved profiles.
+        /// </summary>
+        public void LoadTab()
+        {
+            ((TabItemModel) DataContext).MenuItems = new System.Collections.ObjectModel.ObservableCollection<MenuItem>(optionV2Ray(null));
+            load_profile();
         }
 
         public void LoadMainTab()

@@ -11,7 +11,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32;
 using NorbeRo.UI.Adapter;
 using NorbeRo.UI.Dialog;
-using NorbeRo.UI.Model;
 using NorbeRo.Model;
 using NorbeRo.Utils;
 

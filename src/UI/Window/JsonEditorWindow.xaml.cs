@@ -5,7 +5,6 @@
 using System.Windows;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32;
-using NorbeRo.Manager;
 using NorbeRo.Model;
 using NorbeRo.Utils;
 

@@ -9,7 +9,6 @@ using MaterialDesignThemes.Wpf;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Internal;
 using Microsoft.Win32;
-using NorbeRo.Method;
 using NorbeRo.Model;
 using NorbeRo.UI.Adapter;
 using NorbeRo.UI.Dialog;

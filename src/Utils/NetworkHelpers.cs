@@ -1,0 +1,38 @@
+/*
+ * Helpers that VpnService, ProxyServer and AdapterV2Ray keep as fields; the first commit calls
+ * none of their members yet.
+ */
+namespace NorbeRo.Utils
+{
+    public class NetworkManagement
+    {
+    }
+
+    public class NtpUdpClient
+    {
+    }
+
+    public class HostResolver
+    {
+    }
+
+    public class ConfigPing
+    {
+    }
+
+    /// <summary>Base of the proxy's connection handlers.</summary>
+    public abstract class BaseThread
+    {
+    }
+
+    public static class ThemeManager
+    {
+        public static class ThemeHelper
+        {
+            /// <summary>The program ships one theme, so there is nothing to swap in.</summary>
+            public static void CheckTheme(System.Windows.ResourceDictionary resources)
+            {
+            }
+        }
+    }
+}
