@@ -26,7 +26,11 @@ namespace NorbeRo.Utils
             };
             _process.OutputDataReceived += (s, e) => { if (e.Data != null) OutputReceived?.Invoke(e.Data); };
             _process.ErrorDataReceived += (s, e) => { if (e.Data != null) OutputReceived?.Invoke(e.Data); };
-            _process.Exited += (s, e) => Exited?.Invoke();
+            _process.Exited += (s, e) =>
+            {
+                IsRunning = false;
+                Exited?.Invoke();
+            };
         }
 
         public bool IsRunning { get; private set; }
@@ -35,7 +39,6 @@ namespace NorbeRo.Utils
         {
             _process.Start();
             IsRunning = true;
-            _process.Exited += (s, e) => IsRunning = false;
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
         }
