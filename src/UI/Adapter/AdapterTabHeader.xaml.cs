@@ -11,10 +11,12 @@ namespace NorbeRo.UI.Adapter {
             Orientation = Orientation.Horizontal;
             TextBlock.Text = model.Title;
             ToggleButton.Content = "⋮";
+            var menu = new ContextMenu {PlacementTarget = ToggleButton};
             ToggleButton.Click += (s, e) => {
                 ToggleButton.IsChecked = false;
                 if (model.MenuItems == null || model.MenuItems.Count == 0) return;
-                new ContextMenu {ItemsSource = model.MenuItems, PlacementTarget = ToggleButton, IsOpen = true};
+                menu.ItemsSource = model.MenuItems;
+                menu.IsOpen = true;
             };
         }
     }
