@@ -8,6 +8,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -78,10 +79,10 @@ namespace NorbeRo.UI.Adapter
         public void LoadFromDatabase()
         {
             _dao = Defaults.DbContext.SshModels;
-            _items = new ObservableCollection<SshModel>(System.Linq.Enumerable.ToList(System.Linq.Queryable.OrderBy(_dao, p => p.Pos)));
+            _items = new ObservableCollection<SshModel>(_dao.OrderBy(p => p.Pos).ToList());
             foreach (var item in _items) item.IsSelected = item.Id == Index;
             ItemsSource = _items;
-            SetValue(ItemSelectCountProperty, System.Linq.Enumerable.Count(_items, p => p.IsSelected));
+            SetValue(ItemSelectCountProperty, _items.Count(p => p.IsSelected));
         }
 
         private void Item_Checked(object sender, RoutedEventArgs e)
@@ -127,9 +128,9 @@ namespace NorbeRo.UI.Adapter
 
         public void SetItemIndex(int i) => Index = _items[i].Id;
 
-        public SshModel GetSelectedItem() => System.Linq.Enumerable.FirstOrDefault(_items, p => p.Id == Index);
+        public SshModel GetSelectedItem() => _items.FirstOrDefault(p => p.Id == Index);
 
-        public int GetNextOrder() => _items.Count == 0 ? 0 : System.Linq.Enumerable.Max(_items, p => p.Pos) + 1;
+        public int GetNextOrder() => _items.Count == 0 ? 0 : _items.Max(p => p.Pos) + 1;
 
         public void OnSelectedChanged(int actionState)
         {
