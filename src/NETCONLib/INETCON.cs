@@ -3,7 +3,8 @@
  * enums. A sharing manager enumerates every network connection. For one connection it returns a
  * property bag (GUID, device name, status, media type) and a sharing configuration, through which
  * sharing is enabled as public or private or turned off. Each member carries a DispId and is
- * implemented through COM rather than by a managed body.
+ * implemented through COM rather than by a managed body; a _VtblGap member only holds the native
+ * slots of members left out.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -78,6 +79,11 @@ namespace NETCONLib {
             [return: MarshalAs(UnmanagedType.BStr)]
             get;
         }
+
+        /// <summary>
+        /// Keeps the native slot of Name (DispId 2), so the getters below call their own slots.
+        /// </summary>
+        void _VtblGap1_1();
 
         [DispId(3)]
         string DeviceName {
@@ -159,6 +165,13 @@ namespace NETCONLib {
             [DispId(1)]
             get;
         }
+
+        /// <summary>
+        /// Keeps the native slots of EnumPublicConnections and EnumPrivateConnections (DispIds 2
+        /// and 3), so the members below call their own slots.
+        /// </summary>
+        void _VtblGap1_1();
+        void _VtblGap2_1();
 
         /// <summary>
         /// IndexerName gives the indexer its COM-side name; in C# it reads as manager[connection]

@@ -9,7 +9,13 @@ namespace NorbeRo.Service
     /// </summary>
     public static class CoreService
     {
-        public static bool IsAlive { get; set; } = false;
+        public static bool IsAlive {
+            get => _isAlive;
+            set {
+                _isAlive = value;
+                StaticPropertyChanged?.Invoke(null, new PropertyChangedEventArgs(nameof(IsAlive)));
+            }
+        }
 
         private static bool _isAlive;
 

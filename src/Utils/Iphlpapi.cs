@@ -87,7 +87,7 @@ namespace NorbeRo.Utils
             public uint S_addr;
 
             public static readonly IN_ADDR INADDR_ANY = new IN_ADDR() { S_addr = 0x00000000 };
-            public static readonly IN_ADDR INADDR_LOOPBACK = new IN_ADDR() { S_addr = 0x7F000001 };
+            public static readonly IN_ADDR INADDR_LOOPBACK = new IN_ADDR() { S_addr = 0x0100007F };
             public static readonly IN_ADDR INADDR_BROADCAST = new IN_ADDR() { S_addr = 0xFFFFFFFF };
             public static readonly IN_ADDR INADDR_NONE = new IN_ADDR() { S_addr = 0xFFFFFFFF };
 

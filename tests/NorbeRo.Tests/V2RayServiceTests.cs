@@ -81,6 +81,20 @@ namespace NorbeRo.Tests
         }
     }
 
+    public class CoreServiceTests
+    {
+        [Fact]
+        public void SettingIsAliveRaisesStaticPropertyChanged()
+        {
+            string changed = null;
+            CoreService.StaticPropertyChanged += (_, e) => changed = e.PropertyName;
+            CoreService.IsAlive = true;
+            Assert.Equal(nameof(CoreService.IsAlive), changed);
+            Assert.True(CoreService.IsAlive);
+            CoreService.IsAlive = false;
+        }
+    }
+
     public class ShareLinkTests
     {
         [Fact]

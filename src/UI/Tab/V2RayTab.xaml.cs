@@ -137,9 +137,9 @@ namespace NorbeRo.UI.Tab
          */
         private void _fab_Click(object sender, RoutedEventArgs e)
         {
-            // Shows the toast and stops only when both static Alive flags are true at the same
-            // time.
-            if (V2RayService.Alive && SshService.Alive)
+            // One connection at a time: V2Ray does not start while SSH is alive. While V2Ray runs,
+            // the click goes on to StartService, which stops it.
+            if (!V2RayService.Alive && SshService.Alive)
             {
                 UtilsBase.ShowToast(this, "One connection at a time please.", 5);
                 return;
