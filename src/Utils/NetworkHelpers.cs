@@ -1,6 +1,6 @@
 /*
- * Helpers that VpnService, ProxyServer and AdapterV2Ray keep as fields; the first commit calls
- * none of their members yet.
+ * Helpers that VpnService, ProxyServer and AdapterV2Ray keep as fields, the base of the proxy's
+ * handlers and the theme check that SshTab calls.
  */
 namespace NorbeRo.Utils
 {

@@ -1,6 +1,5 @@
 /*
- * Preference holders that the services, tabs and dialogs keep; the first commit reads none of
- * their members yet.
+ * Preference holders that the services, tabs and dialogs keep.
  */
 namespace NorbeRo.Utils
 {

@@ -1,5 +1,5 @@
 /*
- * Tethering parts that TetheringDialog keeps; the first commit calls none of their members yet.
+ * Tethering parts that TetheringDialog keeps.
  */
 namespace NorbeRo.Utils.Wifi
 {
