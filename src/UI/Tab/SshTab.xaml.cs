@@ -102,7 +102,7 @@ namespace NorbeRo.UI.Tab
             // Direct cast: a DataContext that is not a TabItemModel throws InvalidCastException,
             // while a null DataContext stores null.
             _tabItem = (TabItemModel) DataContext;
-            _tabItem.MenuItems = new System.Collections.ObjectModel.ObservableCollection<MenuItem>(optionV2Ray(null));
+            _tabItem.MenuItems = new System.Collections.ObjectModel.ObservableCollection<MenuItem>(optionSsh(null));
             load_profile();
         }
 
@@ -121,7 +121,7 @@ namespace NorbeRo.UI.Tab
         /// Being an iterator, it builds nothing until enumerated, and each enumeration creates new
         /// MenuItems and handlers.
         /// </summary>
-        private IEnumerable<MenuItem> optionV2Ray(object value)
+        private IEnumerable<MenuItem> optionSsh(object value)
         {
             if (value == null)
             {
