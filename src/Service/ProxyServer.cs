@@ -37,7 +37,7 @@ namespace NorbeRo.Service
         private string _aPayload;
         private int _rr_mode;
 
-        private System.Collections.Generic.List<ProxyHandler> _proxyHandlers;
+        private List<ProxyHandler> _proxyHandlers;
 
         private bool _useProxy;
         private bool _useSsl;

@@ -4,6 +4,7 @@
  * resolver do the work. ConnectionType names which kind of tunnel feeds the adapter.
  */
 using System;
+using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -44,7 +45,7 @@ namespace NorbeRo.Service
         /// The reference is readonly and exposed through DnsAddresses, but Collection&lt;T&gt;
         /// still lets callers add or remove entries.
         /// </summary>
-        private readonly System.Collections.ObjectModel.Collection<IPEndPoint> _dnsAddresses;
+        private readonly Collection<IPEndPoint> _dnsAddresses;
         
         
         
@@ -64,7 +65,7 @@ namespace NorbeRo.Service
         private HostResolver _hostResolver;
 
 
-        public System.Collections.ObjectModel.Collection<IPEndPoint> DnsAddresses => _dnsAddresses;
+        public Collection<IPEndPoint> DnsAddresses => _dnsAddresses;
 
         public void Dispose()
         {

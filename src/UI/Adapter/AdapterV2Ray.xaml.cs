@@ -71,7 +71,7 @@ namespace NorbeRo.UI.Adapter
 
         public event OnItemOptionsClickListener<V2RayWindow> OnItemOptionsClick;
 
-        private Microsoft.EntityFrameworkCore.DbSet<V2RayModel> _dao;
+        private DbSet<V2RayModel> _dao;
 
         private int _selectedId = -1;
 

@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Contexts;
 using System.Windows;
@@ -102,7 +103,7 @@ namespace NorbeRo.UI.Tab
             // Direct cast: a DataContext that is not a TabItemModel throws InvalidCastException,
             // while a null DataContext stores null.
             _tabItem = (TabItemModel) DataContext;
-            _tabItem.MenuItems = new System.Collections.ObjectModel.ObservableCollection<MenuItem>(optionSsh(null));
+            _tabItem.MenuItems = new ObservableCollection<MenuItem>(optionSsh(null));
             load_profile();
         }
 

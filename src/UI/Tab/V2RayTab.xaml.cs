@@ -9,6 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows;
@@ -109,14 +110,14 @@ namespace NorbeRo.UI.Tab
         /// </summary>
         public void LoadTab()
         {
-            ((TabItemModel) DataContext).MenuItems = new System.Collections.ObjectModel.ObservableCollection<MenuItem>(optionV2Ray(null));
+            ((TabItemModel) DataContext).MenuItems = new ObservableCollection<MenuItem>(optionV2Ray(null));
             load_profile();
         }
 
         public void LoadMainTab()
         {
             // Throws InvalidCastException if the application's main window is not a MainWindow.
-            var mainWindow = (MainWindow) System.Windows.Application.Current.MainWindow;
+            var mainWindow = (MainWindow) Application.Current.MainWindow;
             V2RayService = CoreService.V2RayService;
             SshService = CoreService.SshService;
             _fab = mainWindow.GetFab1();
