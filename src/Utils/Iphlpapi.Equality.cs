@@ -11,9 +11,9 @@ namespace NorbeRo.Utils
             public bool Equals(SOCKADDR_INET other) => si_family == other.si_family &&
                 (si_family == ADDRESS_FAMILY.AF_INET ? Equals(other.Ipv4) : Equals(other.Ipv6));
 
-            public bool Equals(SOCKADDR_IN other) => si_family == ADDRESS_FAMILY.AF_INET && Ipv4.Equals((object) other);
+            public bool Equals(SOCKADDR_IN other) => si_family == ADDRESS_FAMILY.AF_INET && Ipv4.Equals(other);
 
-            public bool Equals(SOCKADDR_IN6 other) => si_family == ADDRESS_FAMILY.AF_INET6 && Ipv6.Equals((object) other);
+            public bool Equals(SOCKADDR_IN6 other) => si_family == ADDRESS_FAMILY.AF_INET6 && Ipv6.Equals(other);
         }
 
         public partial struct IN6_ADDR

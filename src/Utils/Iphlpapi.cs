@@ -43,7 +43,7 @@ namespace NorbeRo.Utils
         }
 
         // https://docs.microsoft.com/uwp/win32-and-com/win32-apis
-        [StructLayout(LayoutKind.Sequential, Size = 16)]
+        [StructLayout(LayoutKind.Sequential, Size = IN6_ADDR_SIZE)]
         public partial struct IN6_ADDR : IEquatable<IN6_ADDR>
         {
             private const int IN6_ADDR_SIZE = 16;

@@ -151,8 +151,7 @@ namespace NorbeRo.UI.Tab
             var v2RayModel = Defaults.DbContext.V2RayModels.Find(AdapterV2Ray.Index);
             if (v2RayModel != null)
             {
-                // The json out value is not used after the call.
-                V2RayService.StartService(v2RayModel, out var json);
+                V2RayService.StartService(v2RayModel, out _);
             }
             else
             {
