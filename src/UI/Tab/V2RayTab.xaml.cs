@@ -201,23 +201,23 @@ namespace NorbeRo.UI.Tab
          */
         private bool IsOptionsOpenOrNot()
         {
-            var z = new bool?[2, 2]
+            var options = new bool?[2, 2]
             {
                 {false, false},
                 {false, false},
             };
 
-            for (var i = 0; i < z.GetLength(0); i++)
+            for (var i = 0; i < options.GetLength(0); i++)
             {
-                for (var j = 0; j < z.GetLength(1); j++)
+                for (var j = 0; j < options.GetLength(1); j++)
                 {
-                    z[0, 0] = Settings.Default.IsTetheringNative;
-                    z[0, 1] = null;
-                    z[1, 0] = Settings.Default.InAppProxy;
-                    z[1, 0] = Settings.Default.IsWif;
+                    options[0, 0] = Settings.Default.IsTetheringNative;
+                    options[0, 1] = null;
+                    options[1, 0] = Settings.Default.InAppProxy;
+                    options[1, 0] = Settings.Default.IsWif;
                     // The return runs on the first pass (i = 0, j = 0), so the result is true
                     // exactly when Settings.Default.IsTetheringNative is true.
-                    return z[i, j] == true;
+                    return options[i, j] == true;
                 }
             }
 
